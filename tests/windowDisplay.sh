@@ -6,7 +6,7 @@ nginx -c $PWD/nginx.conf -g 'daemon off;' & nginx=$!
 trap 'kill $mono $nginx' EXIT
 page=http://127.0.0.1:8080/windowDisplay.aspx
 dashboard="$page?url=%2Fviews%2FSales%3Flookatfunction%3D_lookat&Name=Sales&isCameraSensitive=true"
-until curl -sf -o /dev/null "$dashboard"; do sleep 1; done
+curl -sf -o /dev/null --retry 30 --retry-delay 1 --retry-connrefused "$dashboard"
 passed=0 failed=0
 result() { if [ $? = 0 ]; then passed=$((passed+1)); else failed=$((failed+1)); echo "FAIL: $1"; fi; }
 
