@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -38,7 +39,7 @@ namespace BingFrame.Web
             Url = HttpUtility.UrlDecode(HttpUtility.UrlDecode(Request.QueryString["url"])).Replace("lookatfunction=", "lookatfunction=parent.");
             if (!IsWebAddress(Url))
             {
-                throw new HttpException(400, "Invalid dashboard address.");
+                throw new HttpException((int)HttpStatusCode.BadRequest, "Invalid dashboard address.");
             }
             Name = Request.QueryString["Name"].ToString();
             IsCameraSensitive =Convert.ToBoolean(Request.QueryString["isCameraSensitive"].ToString());
